@@ -1,0 +1,6 @@
+namespace Pelvenex.Robotic.Huyndai
+{
+    public class Hi5PoseReceivedEventArgs : RobotPoseEventArgs
+    {
+    }
+}
