@@ -93,16 +93,14 @@ namespace Pelvenex.Robotic.Huyndai
             WriteValue(value);
         }
 
-        public int ReadVfk(int idx)
+        public float ReadVfk(int idx)
         {
             Port.ReadExisting();
             
             WriteValue(6);
             Port.ReadLine();
             WriteValue(idx);
-            // Parsed as an integer even though the stored variable is a float, so a fractional
-            // reply throws FormatException.
-            return int.Parse(Port.ReadLine());
+            return float.Parse(Port.ReadLine());
         }
 
         public void WritePk(int idx, string pose)
