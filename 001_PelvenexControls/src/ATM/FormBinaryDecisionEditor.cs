@@ -114,6 +114,8 @@ namespace Pelvenex.Controls.ATM
             };
 
             dgv_decision.AutoGenerateColumns = false;
+            // The new-row placeholder is made once all columns are in, so that it has a cell for each.
+            dgv_decision.AllowUserToAddRows = false;
 
             DataGridViewTextBoxColumn colDecisionName = new DataGridViewTextBoxColumn();
             colDecisionName.HeaderText = "Country";
@@ -132,6 +134,7 @@ namespace Pelvenex.Controls.ATM
                 col.DefaultCellStyle.NullValue = false;
                 dgv_decision.Columns.Add(col);
             }
+            dgv_decision.AllowUserToAddRows = true;
 
             if (j != null)
             {

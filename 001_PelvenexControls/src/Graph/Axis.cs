@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace Pelvenex.Controls.Graph
 {
+    using Math = System.Math;
+
     public class Axis
     {
         public string Text { get; set; } = "Axis";

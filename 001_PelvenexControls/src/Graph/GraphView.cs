@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace Pelvenex.Controls.Graph
 {
+    using Math = System.Math;
+
     public class GraphView : UserControl
     {
         public Rectangle GraphArea
@@ -333,7 +335,7 @@ namespace Pelvenex.Controls.Graph
 
                 foreach (Series s in m_series)
                 {
-                    if (s.ShowLine || s.Symbol != Series.SymbolType.None)
+                    if (s.ShowLine || s.Symbol != Symbol.None)
                         s.Draw(g, GraphArea, Xaxis, Yaxis);
                 }
                 g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black, BorderWidth), GraphArea);

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace Pelvenex.Controls.Graph
 {
+	using Math = System.Math;
+
 	/// <summary>
 	/// A data series drawn on a graph.
 	/// </summary>

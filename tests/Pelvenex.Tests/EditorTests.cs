@@ -1,0 +1,77 @@
+using Pelvenex.Controls;
+using Pelvenex.Controls.ATM;
+using Pelvenex.Math;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Pelvenex.Tests
+{
+    public class EditorTests
+    {
+        static string Text(Json json)
+        {
+            var path = Path.GetTempFileName();
+            Json.WriteToFile(path, json);
+            return File.ReadAllText(path);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        static void AddROI(Json roi, Point3f p, string method, int radius, int threshold)
+        {
+            roi["Point"].From(p);
+            roi["Method"] = method;
+            roi["Radius"] = radius;
+            roi["Threshold"] = threshold;
+        }
+
+        [Fact]
+        public void ANodePutIntoTheTablesReadsBackTheSame()
+        {
+            var node = new Json();
+            node["Name"] = "model";
+            node["PlcToPc"] = 64;
+            AddROI(node["ROIs"][0], new Point3f(1, 2.5f, 3), "PointCounter", 15, 30);
+            AddROI(node["ROIs"][1], new Point3f(-4, 5, 6), "EdgePointCounter", 5, 7);
+            node["Decisions"][0]["Country"] = "DE";
+            node["Decisions"][0]["Values"][0] = true;
+            node["Decisions"][0]["Values"][1] = false;
+            _ = node["Decisions"][1];
+            string expected = Text(node);
+
+            using (var editor = new FormBinaryDecisionEditor())
+            {
+                Call(editor, "CreateTables", node);
+                Assert.Equal(expected, Text((Json)Call(editor, "GetJson")));
+            }
+        }
+
+        [Fact]
+        public void PickedNodeIsPartOfTheFilesTree()
+        {
+            var path = Path.GetTempFileName();
+            var file = new Json();
+            file["Other"] = 1;
+            file["Models"]["A"] = "a";
+            Json.WriteToFile(path, file);
+
+            using (var picker = new FormJsonNodePicker())
+            {
+                picker.Open(path);
+                var tree = picker.Controls.OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                picker.SelectedNode["B"] = 2;
+
+                Assert.Equal(path, picker.FileName);
+                Assert.Equal(2, (int)picker.JsonObj["Models"]["B"]);
+                Assert.Equal("a", (string)picker.JsonObj["Models"]["A"]);
+            }
+        }
+    }
+}
