@@ -75,7 +75,7 @@ namespace Pelvenex.Robotic.Huyndai
         public int ReadVik(int idx)
         {
             // Drops stale input so the next ReadLine returns the reply to this request.
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             
             WriteValue(4);
             // Waits for the controller to answer the command code before sending the index; blocks
@@ -95,7 +95,7 @@ namespace Pelvenex.Robotic.Huyndai
 
         public float ReadVfk(int idx)
         {
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             
             WriteValue(6);
             Port.ReadLine();
@@ -113,7 +113,7 @@ namespace Pelvenex.Robotic.Huyndai
         //Чтение позиции, номер P[idx]. (задиваются 8)
         public string ReadPk(int idx)
         {
-            Port.ReadExisting();          
+            Port.DiscardInBuffer();
             WriteValue(8);
             Port.ReadLine();
             WriteValue(idx);
@@ -134,7 +134,7 @@ namespace Pelvenex.Robotic.Huyndai
         //чтение позиции, номер PL[idx].
         public string ReadLPk(int idx)
         {
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             WriteValue(10);
             Port.ReadLine();
             WriteValue(idx);
@@ -152,7 +152,7 @@ namespace Pelvenex.Robotic.Huyndai
         //чтение целевой позиции, номер R[idx].
         public string ReadRk(int idx)
         {
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             WriteValue(12);
             Port.ReadLine();
             WriteValue(idx);
@@ -170,7 +170,7 @@ namespace Pelvenex.Robotic.Huyndai
         //чтение позиции, номер PLm[idx].
         public string ReadLRk(int idx)
         {
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             WriteValue(14);
             Port.ReadLine();
             WriteValue(idx);
@@ -179,7 +179,7 @@ namespace Pelvenex.Robotic.Huyndai
 
         public string ReadCrrPose()
         {
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
             WriteValue(16);
             Port.ReadLine();
             // Code 16 has no index, so after the acknowledgement the next line is the current

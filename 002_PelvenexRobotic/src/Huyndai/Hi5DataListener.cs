@@ -34,15 +34,16 @@ namespace Pelvenex.Robotic.Huyndai
         public void Flush()
         {
             _assertPort();
-            Port.ReadExisting();
+            Port.DiscardInBuffer();
         }
 
         private void onTimer(object sender, EventArgs e)
         {
             _assertPort();
             // ReadExisting can return a partial line, which is why the buffer is kept between
-            // ticks.
-            sb.Append(Port.ReadExisting());
+            // ticks. It is called only when bytes wait, since under Mono it blocks on an empty port.
+            if (Port.BytesToRead > 0)
+                sb.Append(Port.ReadExisting());
             Dispatch();
 
 
