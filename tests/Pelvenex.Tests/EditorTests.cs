@@ -11,7 +11,7 @@ namespace Pelvenex.Tests
 {
     public class EditorTests
     {
-        static string Text(Json json)
+        internal static string Text(Json json)
         {
             var path = Path.GetTempFileName();
             Json.WriteToFile(path, json);

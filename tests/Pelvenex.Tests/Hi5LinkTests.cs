@@ -1,4 +1,3 @@
-using Pelvenex.Math;
 using Pelvenex.Robotic;
 using Pelvenex.Robotic.Huyndai;
 using System;
@@ -36,12 +35,6 @@ namespace Pelvenex.Tests
             if (!controller.WaitForExit(5000)) controller.Kill();
             port.Close();
             pair.Dispose();
-        }
-
-        static void AssertSamePose(Matrix44d expected, Matrix44d actual)
-        {
-            for (int i = 0; i < 16; i++)
-                Assert.InRange(actual[i], expected[i] - 1e-3, expected[i] + 1e-3);
         }
 
         internal static List<Hi5PoseReceivedEventArgs> Collect(Hi5DataListener listener)
@@ -86,7 +79,7 @@ namespace Pelvenex.Tests
                 string reply = kinds[k].read(k + 3);
                 Assert.Equal(k + 3, Pelvenex.Robotic.Huyndai.Utils.GetPoseIndex(reply));
                 Assert.Equal(k % 2 == 0 ? 'R' : 'A', Pelvenex.Robotic.Huyndai.Utils.GetPoseType(reply));
-                AssertSamePose(new RobotPose(100 * k, 20, -30, 10 * k, 5, 90).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(reply));
+                PoseTests.AssertNear(new RobotPose(100 * k, 20, -30, 10 * k, 5, 90).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(reply));
             }
         }
 
@@ -97,7 +90,7 @@ namespace Pelvenex.Tests
             hi5.MoveRobot();
             port.ReadLine();
 
-            AssertSamePose(new RobotPose(400, 50, 300, 0, 45, 90).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(hi5.ReadCrrPose()));
+            PoseTests.AssertNear(new RobotPose(400, 50, 300, 0, 45, 90).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(hi5.ReadCrrPose()));
         }
 
         [Fact]
@@ -112,7 +105,7 @@ namespace Pelvenex.Tests
             WaitFor(received, 1);
             listener.Stop();
 
-            AssertSamePose(new RobotPose(450, -50, 250, 0, 0, 90).Pose, received[0].Pose);
+            PoseTests.AssertNear(new RobotPose(450, -50, 250, 0, 0, 90).Pose, received[0].Pose);
         }
     }
 

@@ -12,7 +12,7 @@ namespace Pelvenex.Tests
             Assert.InRange(actual, expected - 1e-3, expected + 1e-3);
         }
 
-        static void AssertNear(Matrix44d expected, Matrix44d actual)
+        internal static void AssertNear(Matrix44d expected, Matrix44d actual)
         {
             for (int i = 0; i < 16; i++)
                 AssertNear(expected[i], actual[i]);

@@ -2,7 +2,6 @@ using Pelvenex.Controls;
 using Pelvenex.Math;
 using SharpGL;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,13 +25,6 @@ namespace Pelvenex.Tests
             for (int i = 0; i < xyz.Length; i += 3)
                 obj.Vertices.Add(new Point3f(xyz[i], xyz[i + 1], xyz[i + 2]));
             return obj;
-        }
-
-        static string Text(Json json)
-        {
-            var path = Path.GetTempFileName();
-            Json.WriteToFile(path, json);
-            return File.ReadAllText(path);
         }
 
         [Fact]
@@ -71,13 +63,13 @@ namespace Pelvenex.Tests
             viewer.ZoomFactor = 2;
             var after = new Json();
             viewer.Write(after);
-            Assert.NotEqual(Text(before), Text(after));
+            Assert.NotEqual(EditorTests.Text(before), EditorTests.Text(after));
 
             var other = new PointcloudViewer(new MouseGLControl { Size = new Size(400, 300) });
             other.Read(after);
             var restored = new Json();
             other.Write(restored);
-            Assert.Equal(Text(after), Text(restored));
+            Assert.Equal(EditorTests.Text(after), EditorTests.Text(restored));
         }
 
         [Fact]
