@@ -12,11 +12,16 @@ namespace Pelvenex.Controls
     {
         public string FileName { get; private set; } = "";
         public Json JsonObj { get; private set; }
-        public Json SelectedNode => tv_Nodes.SelectedNode?.Tag as Json;
+        /// <summary>
+        /// Kept from the tree's AfterSelect, since Mono's TreeView gives no selected node once the
+        /// dialog has closed.
+        /// </summary>
+        public Json SelectedNode { get; private set; }
 
         public FormJsonNodePicker()
         {
             InitializeComponent();
+            tv_Nodes.AfterSelect += (s, e) => SelectedNode = e.Node.Tag as Json;
         }
 
         private void bt_Open_Click(object sender, EventArgs e)

@@ -43,17 +43,24 @@ namespace Pelvenex.Tests
             node["Decisions"][0]["Values"][0] = true;
             node["Decisions"][0]["Values"][1] = false;
             _ = node["Decisions"][1];
+            node["Decisions"][2]["Country"] = "FR";
+            node["Decisions"][2]["Values"][0] = false;
+            node["Decisions"][2]["Values"][1] = true;
             string expected = Text(node);
 
             using (var editor = new FormBinaryDecisionEditor())
             {
                 Call(editor, "CreateTables", node);
+                var rows = editor.Controls.Find("dgv_decision", true).OfType<DataGridView>().Single().Rows;
+                Assert.Equal(new object[] { "DE", true, false }, rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Assert.Equal(new object[] { null, null, null }, rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Assert.Equal(new object[] { "FR", false, true }, rows[2].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Assert.Equal(expected, Text((Json)Call(editor, "GetJson")));
             }
         }
 
         [Fact]
-        public void PickedNodeIsPartOfTheFilesTree()
+        public void NodePickedInTheShownDialogIsKeptAfterItCloses()
         {
             var path = Path.GetTempFileName();
             var file = new Json();
@@ -63,14 +70,33 @@ namespace Pelvenex.Tests
 
             using (var picker = new FormJsonNodePicker())
             {
-                picker.Open(path);
-                var tree = picker.Controls.OfType<TreeView>().Single();
-                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                picker.Shown += (s, e) =>
+                {
+                    picker.Open(path);
+                    var tree = picker.Controls.OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    picker.AcceptButton.PerformClick();
+                };
+
+                Assert.Equal(DialogResult.OK, picker.ShowDialog());
                 picker.SelectedNode["B"] = 2;
 
                 Assert.Equal(path, picker.FileName);
                 Assert.Equal(2, (int)picker.JsonObj["Models"]["B"]);
                 Assert.Equal("a", (string)picker.JsonObj["Models"]["A"]);
+            }
+        }
+
+        [Fact]
+        public void EditingControlShowingWithNoControlDoesNotThrow()
+        {
+            using (var editor = new FormBinaryDecisionEditor())
+            {
+                Call(editor, "CreateTables", (object)null);
+                var points = editor.Controls.Find("dgv_points", true).OfType<DataGridView>().Single();
+
+                typeof(DataGridView).GetMethod("OnEditingControlShowing", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(points, new object[] { new DataGridViewEditingControlShowingEventArgs(null, new DataGridViewCellStyle()) });
             }
         }
     }

@@ -96,6 +96,9 @@ namespace Pelvenex.Controls.ATM
             }
 
             dgv_points.EditingControlShowing += (o_, e_) => {
+                // Mono raises this with no control when a click starts a combo box cell's edit;
+                // then there is nothing to filter.
+                if (e_.Control == null) return;
                 // The editing control can be reused between cells, so the digit filter is removed
                 // first and attached again only for number columns. This also keeps handlers from
                 // stacking up.
@@ -150,9 +153,9 @@ namespace Pelvenex.Controls.ATM
                 var decisions = j["Decisions"];
                 for( int i = 0; i < decisions.Count; i ++)
                 {
-                    // Rows[0] is the grid's empty new-row placeholder. Cloning it gives a row with
-                    // the Country cell and one check cell per point.
-                    DataGridViewRow row = (DataGridViewRow)dgv_decision.Rows[0].Clone(); // copy form template
+                    // The grid's empty new-row placeholder. Cloning it gives a row with the Country
+                    // cell and one check cell per point.
+                    DataGridViewRow row = (DataGridViewRow)dgv_decision.Rows[dgv_decision.NewRowIndex].Clone(); // copy form template
                     var decision = decisions[i];
                     row.Cells[0].Value = (string)decision["Country"];
                     var values = decision["Values"];
