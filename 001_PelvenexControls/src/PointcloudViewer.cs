@@ -415,7 +415,7 @@ namespace Pelvenex.Controls
             ToolStripMenuItem item_Properties = new ToolStripMenuItem("Properties...");
             item_Properties.Click += (object o_, EventArgs e_) =>
             {
-                FormProperty f = new FormProperty(this);
+                using FormProperty f = new FormProperty(this);
                 f.ShowDialog();
             };
             _ctxMenu.Items.Add(item_Properties);

@@ -23,7 +23,7 @@ namespace Pelvenex.Tests
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        static void AddROI(Json roi, Point3f p, string method, int radius, int threshold)
+        static void AddROI(Json roi, Point3f p, string method, float radius, int threshold)
         {
             roi["Point"].From(p);
             roi["Method"] = method;
@@ -37,7 +37,7 @@ namespace Pelvenex.Tests
             var node = new Json();
             node["Name"] = "model";
             node["PlcToPc"] = 64;
-            AddROI(node["ROIs"][0], new Point3f(1, 2.5f, 3), "PointCounter", 15, 30);
+            AddROI(node["ROIs"][0], new Point3f(1, 2.5f, 3), "PointCounter", 15.5f, 30);
             AddROI(node["ROIs"][1], new Point3f(-4, 5, 6), "EdgePointCounter", 5, 7);
             node["Decisions"][0]["Country"] = "DE";
             node["Decisions"][0]["Values"][0] = true;
@@ -84,6 +84,54 @@ namespace Pelvenex.Tests
                 Assert.Equal(path, picker.FileName);
                 Assert.Equal(2, (int)picker.JsonObj["Models"]["B"]);
                 Assert.Equal("a", (string)picker.JsonObj["Models"]["A"]);
+            }
+        }
+
+        [Fact]
+        public void ExportToNodeWritesTheFileOnlyWhenTheSaveIsConfirmed()
+        {
+            var path = Path.GetTempFileName();
+            var file = new Json();
+            file["Models"]["A"] = "a";
+            Json.WriteToFile(path, file);
+            string before = File.ReadAllText(path);
+
+            using (var editor = new FormBinaryDecisionEditor())
+            {
+                foreach (var answer in new[] { "Cancel", "OK" })
+                {
+                    // Answers the picker first, then the save confirmation, as a user would.
+                    bool picked = false;
+                    var timer = new Timer { Interval = 50 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            if (!picked && form is FormJsonNodePicker picker && picker.Visible)
+                            {
+                                picker.Open(path);
+                                var tree = picker.Controls.OfType<TreeView>().Single();
+                                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                                picked = true;
+                                picker.AcceptButton.PerformClick();
+                            }
+                            else if (picked && !(form is FormJsonNodePicker) && form.Visible)
+                            {
+                                var buttons = form.Controls.OfType<Button>().ToList();
+                                timer.Stop();
+                                (buttons.FirstOrDefault(b => b.Text == answer) ?? buttons.First()).PerformClick();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    Call(editor, "bt_ExportToNode_Click", null, System.EventArgs.Empty);
+                    timer.Dispose();
+
+                    if (answer == "Cancel") Assert.Equal(before, File.ReadAllText(path));
+                }
+                var written = Json.ReadFromFile(path);
+                Assert.Equal("a", (string)written["Models"]["A"]);
+                Assert.Equal(64, (int)written["Models"]["PlcToPc"]);
             }
         }
 

@@ -1,5 +1,6 @@
 using Pelvenex.Controls.Graph;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,6 +62,17 @@ namespace Pelvenex.Tests
             Assert.Equal(xmax, gv.Xaxis.Max);
             Assert.Equal(ymin, gv.Yaxis.Min);
             Assert.Equal(ymax, gv.Yaxis.Max);
+        }
+
+        [Fact]
+        public void AResizeFreesTheOldBufferAndAnEmptySizeDoesNotThrow()
+        {
+            using (var gv = new GraphView { Size = new Size(400, 300) })
+            {
+                var old = (Bitmap)typeof(GraphView).GetField("m_offscreenImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gv);
+                gv.Size = new Size(0, 0);
+                Assert.Throws<System.ArgumentException>(() => old.Width);
+            }
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Pelvenex.Controls.ATM
 
         /// <summary>
         /// Only digits and control keys such as Backspace get through, so typed values have no sign
-        /// or decimal point. Export relies on this when it calls int.Parse.
+        /// or decimal point. Export relies on this when it parses them.
         /// </summary>
         private void NumberColumn_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -193,7 +193,9 @@ namespace Pelvenex.Controls.ATM
             }
             catch (Exception ex)
             {
-                // Columns are cleared so no half-built table stays on screen.
+                // Columns and points are cleared so no half-built table stays on screen, and no
+                // point is left without its row.
+                m_points.Clear();
                 dgv_points.Columns.Clear();
                 dgv_decision.Columns.Clear();
 
@@ -220,8 +222,8 @@ namespace Pelvenex.Controls.ATM
 
                 jROI["Point"].From(m_points[i]);
                 jROI["Method"] = dgvRow.Cells[1].Value.ToString();
-                // Radius is written as an integer even though import reads it as a float.
-                jROI["Radius"] = int.Parse(dgvRow.Cells[2].Value.ToString());
+                // Radius is a float, as import reads it, so an imported fraction is kept.
+                jROI["Radius"] = float.Parse(dgvRow.Cells[2].Value.ToString());
                 jROI["Threshold"] = int.Parse(dgvRow.Cells[3].Value.ToString());
             }
 
@@ -291,7 +293,7 @@ namespace Pelvenex.Controls.ATM
         {
             try
             {
-                FormJsonNodePicker form = new FormJsonNodePicker();
+                using FormJsonNodePicker form = new FormJsonNodePicker();
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     if (form.SelectedNode != null)
@@ -310,7 +312,7 @@ namespace Pelvenex.Controls.ATM
         {
             try
             {
-                FormJsonNodePicker form = new FormJsonNodePicker();
+                using FormJsonNodePicker form = new FormJsonNodePicker();
                 if( form.ShowDialog() == DialogResult.OK)
                 {
                     if( form.SelectedNode != null)
@@ -328,7 +330,7 @@ namespace Pelvenex.Controls.ATM
                                 form.SelectedNode[key] = j[key];
                             }
 
-                            if( MessageBox.Show("Do you want to save json file?", "Save confirmation") == DialogResult.OK)
+                            if( MessageBox.Show("Do you want to save json file?", "Save confirmation", MessageBoxButtons.OKCancel) == DialogResult.OK)
                             {
                                 // The whole file the node came from is written back, not just the
                                 // node.

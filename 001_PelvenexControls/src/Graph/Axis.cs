@@ -69,7 +69,7 @@ namespace Pelvenex.Controls.Graph
 
             // Map local +X onto the p1→p2 direction, so ticks and labels are laid out as if the
             // axis were horizontal from the origin.
-            Matrix m = new Matrix();
+            using Matrix m = new Matrix();
             PointF p3 = new PointF(p2.X - p1.X, p2.Y - p1.Y);
             float p3Length = (float)Math.Sqrt(p3.X * p3.X + p3.Y * p3.Y);
             m.Translate(p1.X, p1.Y);
@@ -77,10 +77,10 @@ namespace Pelvenex.Controls.Graph
             m.Rotate(angle);
             g.Transform = m;
             
-            Pen p = new Pen(Color, LineWidth);
-            Pen gridPen = new Pen(GridColor, GridLineWidth);
+            using Pen p = new Pen(Color, LineWidth);
+            using Pen gridPen = new Pen(GridColor, GridLineWidth);
             // Each channel is darkened by 50 and clamped at 0. The pen is not dashed.
-            Pen gridPen2 = new Pen(Color.FromArgb(Math.Max(0, GridColor.R - 50), Math.Max(0, GridColor.G - 50), Math.Max(0, GridColor.B - 50)), GridLineWidth);
+            using Pen gridPen2 = new Pen(Color.FromArgb(Math.Max(0, GridColor.R - 50), Math.Max(0, GridColor.G - 50), Math.Max(0, GridColor.B - 50)), GridLineWidth);
             gridPen.DashStyle = GridDashStyle;
             gridPen.DashCap = DashCap.Flat;
             g.DrawLine(p, new PointF(0, 0), new PointF(p3Length, 0));
@@ -111,7 +111,7 @@ namespace Pelvenex.Controls.Graph
             float majorTickSizeFar = -8.0f * textSide;
             float textDistance = 5.0f * textSide;
 
-            StringFormat format = new StringFormat();
+            using StringFormat format = new StringFormat();
             if (RotateText) format.FormatFlags = StringFormatFlags.DirectionVertical;
 
             float maxTextCoord = 0;
@@ -187,7 +187,8 @@ namespace Pelvenex.Controls.Graph
             }
 
             SizeF titleSize = g.MeasureString(Text, Font);
-            g.DrawString(Text, Font, new SolidBrush(Color), new PointF(p3Length / 2 - titleSize.Width / 2, maxTextCoord));
+            using SolidBrush titleBrush = new SolidBrush(Color);
+            g.DrawString(Text, Font, titleBrush, new PointF(p3Length / 2 - titleSize.Width / 2, maxTextCoord));
             // Distance from the axis line to the far edge of the title, truncated to whole pixels.
             m_marginSize = (int)Math.Abs(maxTextCoord + Font.Height * (textSide + 0.5f));
 
@@ -252,10 +253,13 @@ namespace Pelvenex.Controls.Graph
 				if (EmptyClipboard())
 				{
 					SetClipboardData(CF_ENHMETAFILE, hEMFCopy);
+					hEMFCopy = IntPtr.Zero;
 				}
 				CloseClipboard();
 			}
 			DeleteEnhMetaFile(hEMF);
+			// A copy that did not reach the clipboard is still ours to delete.
+			if (hEMFCopy != IntPtr.Zero) DeleteEnhMetaFile(hEMFCopy);
 		}
 	}
 }

@@ -296,8 +296,10 @@ namespace Pelvenex.Controls.Graph
         {
             base.OnSizeChanged(e);
             // The buffer always matches the control size, so DrawGraph can draw at control
-            // coordinates.
-            m_offscreenImage = new System.Drawing.Bitmap(this.Width, this.Height);
+            // coordinates. It keeps at least one pixel, since a bitmap cannot be empty.
+            m_og?.Dispose();
+            m_offscreenImage?.Dispose();
+            m_offscreenImage = new System.Drawing.Bitmap(Math.Max(1, this.Width), Math.Max(1, this.Height));
             m_og = Graphics.FromImage(m_offscreenImage);
         }
 
@@ -307,8 +309,9 @@ namespace Pelvenex.Controls.Graph
             // When the margins leave no room for the plot, a red cross is drawn instead.
             if (this.Width < MarginLeft + MarginRight || this.Height < MarginTop + MarginBottom)
             {
-                g.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Red), 0, 0, this.Width, this.Height);
-                g.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Red), 0, this.Height, this.Width, 0);
+                using var crossPen = new System.Drawing.Pen(System.Drawing.Color.Red);
+                g.DrawLine(crossPen, 0, 0, this.Width, this.Height);
+                g.DrawLine(crossPen, 0, this.Height, this.Width, 0);
             }
             else
             {
@@ -338,7 +341,8 @@ namespace Pelvenex.Controls.Graph
                     if (s.ShowLine || s.Symbol != Symbol.None)
                         s.Draw(g, GraphArea, Xaxis, Yaxis);
                 }
-                g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black, BorderWidth), GraphArea);
+                using var borderPen = new System.Drawing.Pen(System.Drawing.Color.Black, BorderWidth);
+                g.DrawRectangle(borderPen, GraphArea);
 
                 if (ShowLegend)
                 {
@@ -382,7 +386,7 @@ namespace Pelvenex.Controls.Graph
                         s.TranslateBounds(m_legendArea.X, m_legendArea.Y);
                         s.DrawLegend(g, LegendFont, LegendLineLength);
                     }
-                    g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Black, BorderWidth), m_legendArea);
+                    g.DrawRectangle(borderPen, m_legendArea);
 
                     // The top margin holds the title, drawn half a title line down and given two
                     // title heights, plus the legend box.
@@ -404,7 +408,8 @@ namespace Pelvenex.Controls.Graph
 
                 //Draw title
                 var size = g.MeasureString(this.Text, TitleFont);
-                g.DrawString(this.Text, TitleFont, new SolidBrush(this.ForeColor), new PointF((this.Width - size.Width) / 2, TitleFont.Height / 2));
+                using var titleBrush = new SolidBrush(this.ForeColor);
+                g.DrawString(this.Text, TitleFont, titleBrush, new PointF((this.Width - size.Width) / 2, TitleFont.Height / 2));
 
                 if (needRerender) Invalidate();
             }
@@ -425,8 +430,10 @@ namespace Pelvenex.Controls.Graph
             {
                 e.Graphics.DrawImage(m_offscreenImage, 0, 0);
                 var rect = new Rectangle(Math.Min(m_crrMousePos.X, m_lastMousePos.X), Math.Min(m_crrMousePos.Y, m_lastMousePos.Y), Math.Abs(m_crrMousePos.X - m_lastMousePos.X), Math.Abs(m_crrMousePos.Y - m_lastMousePos.Y));
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.Cyan)), rect);
-                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0, 50, 50), 1), rect);
+                using var boxBrush = new SolidBrush(Color.FromArgb(100, Color.Cyan));
+                using var boxPen = new Pen(Color.FromArgb(0, 50, 50), 1);
+                e.Graphics.FillRectangle(boxBrush, rect);
+                e.Graphics.DrawRectangle(boxPen, rect);
             }
             else
             {
@@ -469,11 +476,11 @@ namespace Pelvenex.Controls.Graph
             {
                 // The control's device context serves only as the reference for the metafile. It
                 // is released before any drawing goes into the metafile.
-                using(Metafile emf = new Metafile(path, g.GetHdc(), this.Bounds, 
+                using(Metafile emf = new Metafile(path, g.GetHdc(), new Rectangle(Point.Empty, this.Size), 
                     MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
                 {
                     g.ReleaseHdc();
-                    Graphics g2 = Graphics.FromImage(emf);
+                    using Graphics g2 = Graphics.FromImage(emf);
                     // Pixel units match the Pixel frame unit given to the metafile.
                     g2.PageUnit = GraphicsUnit.Pixel; 
                     DrawGraph(g2);
@@ -522,6 +529,11 @@ namespace Pelvenex.Controls.Graph
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_og?.Dispose();
+                m_offscreenImage?.Dispose();
             }
             base.Dispose(disposing);
         }

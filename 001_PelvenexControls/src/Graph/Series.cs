@@ -208,6 +208,7 @@ namespace Pelvenex.Controls.Graph
 		public void Clear()
 		{
 			m_points.Clear();
+			ResetLimits();
 		}
 		/// <summary>
 		/// Removes a point from the <see cref="Series"/> at the specified index.
@@ -215,8 +216,8 @@ namespace Pelvenex.Controls.Graph
 		/// <param name="idx">Position of the point to remove.</param>
 		public void RemoveAt(int idx)
 		{
-			// Xmin, Xmax, Ymin and Ymax are recomputed only by CalculateLimits. After RemoveAt or
-			// Clear they still reflect the removed points until that is called.
+			// Xmin, Xmax, Ymin and Ymax are recomputed only by CalculateLimits. After RemoveAt
+			// they still reflect the removed point until that is called.
 			m_points.RemoveAt(idx);
 		}
 		/// <summary>
@@ -228,10 +229,11 @@ namespace Pelvenex.Controls.Graph
 			if (Count > 0)
 			{
 				// Seeds the limits from the first point, as Add does. With no points the limits
-				// keep whatever values they already had.
+				// read zero, as for a new series.
 				m_xmax = m_xmin = m_points[0].X;
 				m_ymax = m_ymin = m_points[0].Y;
 			}
+			else ResetLimits();
 
 			// The first point is compared against itself here, which changes nothing.
 			foreach (PointF p in m_points)
@@ -253,14 +255,14 @@ namespace Pelvenex.Controls.Graph
 		public void Draw(Graphics g, Rectangle graphArea, Axis xasis, Axis yaxis)
 		{
 			// calculate pen
-			Pen pen = new Pen(Color, LineWidth);
+			using Pen pen = new Pen(Color, LineWidth);
 			pen.DashStyle = LineType;
 			// Round dash caps give the ends of each dash rounded ends when the line is wide.
 			pen.DashCap = DashCap.Round;
 			
 			// create symbol pen and brush
-			Pen symbolPen = new Pen(Color, LineWidth);
-			Brush symbolBrush = new SolidBrush(Color);
+			using Pen symbolPen = new Pen(Color, LineWidth);
+			using Brush symbolBrush = new SolidBrush(Color);
 
 			// convert to pixel coordinates
 			Point p = new Point(0, 0);
@@ -409,13 +411,13 @@ namespace Pelvenex.Controls.Graph
 		public void DrawLegend(Graphics g, Font font, int linelength)
 		{
 			// calculate pen
-			Pen pen = new Pen(Color, LineWidth);
+			using Pen pen = new Pen(Color, LineWidth);
 			pen.DashStyle = LineType;
 			pen.DashCap = DashCap.Round;
 			
 			// create symbol pen and brush
-			Pen symbolPen = new Pen(Color, LineWidth);
-			Brush symbolBrush = new SolidBrush(Color);
+			using Pen symbolPen = new Pen(Color, LineWidth);
+			using Brush symbolBrush = new SolidBrush(Color);
 
 			// The legend sample line spans X + 5 to X + linelength - 10, the symbol sits at
 			// linelength / 2, and the name starts at linelength, vertically centred. With
