@@ -191,9 +191,9 @@ namespace Pelvenex.Robotic
             var T_dst = dstPose.T;
 
             var res = new RobotPose();
-            // The difference is not rotated into any frame; for T_src (1,2,3) and T_dst (4,2,0)
-            // the result is (3,0,-3).
-            res.T = T_dst - T_src;
+            // The source position is turned by the rotation offset first, so that off × src gives
+            // dst.
+            res.T = T_dst - R_dst * R_src.Inv() * T_src;
             res.R = R_dst * R_src.Inv();
 
             return res;

@@ -132,5 +132,34 @@ namespace Pelvenex.Tests
                 Assert.Equal(10, received[1].Pose[0, 3], 6);
             }
         }
+
+        [Fact]
+        public void ASlowHandlerGetsEachPoseOnce()
+        {
+            using (var pair = new PtyPair())
+            using (var robot = PtyPair.Open(pair.RobotEnd))
+            using (var controller = PtyPair.Open(pair.ControllerEnd))
+            {
+                var listener = new Hi5DataListener { Port = robot };
+                var received = Hi5LinkTests.Collect(listener);
+                // The first pose's handler outlasts several ticks, while the second pose arrives.
+                int slow = 0;
+                listener.PoseReceivedEvent += e =>
+                {
+                    if (Interlocked.Exchange(ref slow, 1) == 0)
+                    {
+                        controller.Write("(2,0,0,0,0,0,&H0000)R\n");
+                        Thread.Sleep(500);
+                    }
+                };
+                listener.Start();
+
+                controller.Write("(1,0,0,0,0,0,&H0000)R\n");
+                Hi5LinkTests.WaitFor(received, 2);
+                listener.Stop();
+
+                Assert.Equal("(2,0,0,0,0,0,&H0000)R", received[1].RawData);
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using Pelvenex.Math;
 using Pelvenex.Robotic;
 using Pelvenex.Robotic.Huyndai;
+using System.Globalization;
 using Xunit;
 
 namespace Pelvenex.Tests
@@ -41,9 +42,11 @@ namespace Pelvenex.Tests
         [Fact]
         public void CalculateShiftOfARotatedPair()
         {
-            var shift = RobotPose.CalculateShift(new RobotPose(1, 2, 3, 0, 0, 30), new RobotPose(4, 2, 0, 0, 0, 90));
-            AssertNear(3, shift.X); AssertNear(0, shift.Y); AssertNear(-3, shift.Z);
+            var src = new RobotPose(1, 2, 3, 0, 0, 30);
+            var dst = new RobotPose(4, 2, 0, 0, 0, 90);
+            var shift = RobotPose.CalculateShift(src, dst);
             AssertNear(0, shift.Rx); AssertNear(0, shift.Ry); AssertNear(60, shift.Rz);
+            AssertNear(dst.Pose, shift.Pose * src.Pose);
         }
 
         [Fact]
@@ -58,8 +61,19 @@ namespace Pelvenex.Tests
         [Fact]
         public void PoseStringParsesBackToThePoseMatrix()
         {
-            string text = Pelvenex.Robotic.Huyndai.Utils.MakePoseString(100, -50, 25, 10, 60, -120, 'R');
-            AssertNear(new RobotPose(100, -50, 25, 10, 60, -120).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(text));
+            var culture = CultureInfo.CurrentCulture;
+            // Also where the decimal separator is a comma and the dot groups digits.
+            foreach (var name in new[] { "en-US", "de-DE" })
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(name);
+                try
+                {
+                    string text = Pelvenex.Robotic.Huyndai.Utils.MakePoseString(100.5f, -50, 25, 10, 60, -120, 'R');
+                    Assert.StartsWith("(100.500,-50.000,", text);
+                    AssertNear(new RobotPose(100.5, -50, 25, 10, 60, -120).Pose, Pelvenex.Robotic.Huyndai.Utils.ParsePose(text));
+                }
+                finally { CultureInfo.CurrentCulture = culture; }
+            }
         }
 
         [Fact]

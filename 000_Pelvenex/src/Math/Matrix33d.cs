@@ -16,6 +16,13 @@ namespace Pelvenex.Math
             return res;
         }
 
+        public static Vector3d operator *(Matrix33d a, Vector3d v)
+        {
+            return new Vector3d(a[0, 0] * v.X + a[0, 1] * v.Y + a[0, 2] * v.Z,
+                a[1, 0] * v.X + a[1, 1] * v.Y + a[1, 2] * v.Z,
+                a[2, 0] * v.X + a[2, 1] * v.Y + a[2, 2] * v.Z);
+        }
+
         /// <summary>
         /// The inverse through the adjugate, each cofactor over the determinant.
         /// </summary>

@@ -29,8 +29,8 @@ namespace Pelvenex.Robotic.Huyndai
 
         public void WriteValue(float v)
         {
-            // Uses the current culture's decimal separator, like MakePoseString.
-            WriteString(v.ToString("0.000"));
+            // Always a decimal point, like MakePoseString.
+            WriteString(v.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         //задать положение земного схвата X Z Z([мм], [град]) rx ry rz
@@ -100,7 +100,7 @@ namespace Pelvenex.Robotic.Huyndai
             WriteValue(6);
             Port.ReadLine();
             WriteValue(idx);
-            return float.Parse(Port.ReadLine());
+            return float.Parse(Port.ReadLine(), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public void WritePk(int idx, string pose)

@@ -40,11 +40,15 @@ namespace Pelvenex.Robotic.Huyndai
         private void onTimer(object sender, EventArgs e)
         {
             _assertPort();
-            // ReadExisting can return a partial line, which is why the buffer is kept between
-            // ticks. It is called only when bytes wait, since under Mono it blocks on an empty port.
-            if (Port.BytesToRead > 0)
-                sb.Append(Port.ReadExisting());
-            Dispatch();
+            // Ticks can overlap when a handler is slow, so one tick at a time reads and dispatches.
+            lock (sb)
+            {
+                // ReadExisting can return a partial line, which is why the buffer is kept between
+                // ticks. It is called only when bytes wait, since under Mono it blocks on an empty port.
+                if (Port.BytesToRead > 0)
+                    sb.Append(Port.ReadExisting());
+                Dispatch();
+            }
 
 
         }

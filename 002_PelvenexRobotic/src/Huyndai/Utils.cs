@@ -1,5 +1,6 @@
 using Pelvenex.Math;
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace Pelvenex.Robotic.Huyndai
@@ -38,14 +39,14 @@ namespace Pelvenex.Robotic.Huyndai
 
         public static string MakePoseString(float X, float Y, float Z, float rx, float ry, float rz, char type)
         {
-            // The number format follows the current culture, so where the decimal separator is a
-            // comma the fields will not split the way the controller expects.
-            string sx = "(" + X.ToString("0.000");
-            string sy = "," + Y.ToString("0.000");
-            string sz = "," + Z.ToString("0.000");
-            string srx = "," + rx.ToString("0.000");
-            string sry = "," + ry.ToString("0.000");
-            string srz = "," + rz.ToString("0.000");
+            // Numbers always take a decimal point, whatever the culture, since commas separate the
+            // fields.
+            string sx = "(" + X.ToString("0.000", CultureInfo.InvariantCulture);
+            string sy = "," + Y.ToString("0.000", CultureInfo.InvariantCulture);
+            string sz = "," + Z.ToString("0.000", CultureInfo.InvariantCulture);
+            string srx = "," + rx.ToString("0.000", CultureInfo.InvariantCulture);
+            string sry = "," + ry.ToString("0.000", CultureInfo.InvariantCulture);
+            string srz = "," + rz.ToString("0.000", CultureInfo.InvariantCulture);
             // Every written pose carries the fixed flag "&H0000" and ends with the type letter, as
             // in "(1.000,...,&H0000)R".
             string stail = ",&H0000)" + type;
@@ -65,7 +66,7 @@ namespace Pelvenex.Robotic.Huyndai
                 // failure.
                 for (int i = 0; i < 6; i++)
                 {
-                    success &= double.TryParse(strmatches[i].Value, out values[i]);
+                    success &= double.TryParse(strmatches[i].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out values[i]);
                 }
             }
             else
