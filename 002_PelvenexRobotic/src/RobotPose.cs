@@ -191,10 +191,11 @@ namespace Pelvenex.Robotic
             var T_dst = dstPose.T;
 
             var res = new RobotPose();
+            var R_off = R_dst * R_src.Inv();
             // The source position is turned by the rotation offset first, so that off × src gives
             // dst.
-            res.T = T_dst - R_dst * R_src.Inv() * T_src;
-            res.R = R_dst * R_src.Inv();
+            res.T = T_dst - R_off * T_src;
+            res.R = R_off;
 
             return res;
         }
