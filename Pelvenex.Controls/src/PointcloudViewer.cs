@@ -143,9 +143,7 @@ namespace Pelvenex.Controls
             public Vector3d GetRPY()
             {
                 // Converted from radians to degrees.
-                var d = Utils.EuleurRzRyRx(Transform.R3) * 180 / System.Math.PI;
-
-                return d;
+                return Utils.EuleurRzRyRx(Transform.R3) * 180 / System.Math.PI;
             }
         }
 

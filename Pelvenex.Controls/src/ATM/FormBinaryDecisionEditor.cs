@@ -184,7 +184,7 @@ namespace Pelvenex.Controls.ATM
                 // Points are appended to those already in m_points.
                 for (int i = 0; i < j.Count; i++)
                 {
-                    Point3f p; p = new Point3f();
+                    Point3f p = new Point3f();
                     p.Read(j[i]["p"]);
                     m_points.Add(p);
                 }

@@ -100,7 +100,6 @@ namespace Pelvenex.Controls.Graph
             // Offset in axis units from Min to the first interval multiple above Min. For Min -1
             // and interval 0.2 this is 0.2.
             float initialTick = (float)(Math.Floor((Min + majorTickInterval) / majorTickInterval) * majorTickInterval - Min);
-            float finalTick = Max - (float)Math.Floor(Max / majorTickInterval) * majorTickInterval;
             
             float majorTickIntervalPixels = (p3Length / Range) * majorTickInterval;
             float minorTickIntervalPixels = (p3Length / Range) * minorTickInterval;
@@ -135,7 +134,7 @@ namespace Pelvenex.Controls.Graph
                     float currentTickValue = Min + i * majorTickInterval + initialTick;
                     // Snap the label to the nearest interval multiple so accumulated float error
                     // does not print as a long fraction.
-                    currentTickValue = (float)majorTickInterval * (float)Math.Floor((currentTickValue + majorTickInterval / 2) / majorTickInterval);
+                    currentTickValue = majorTickInterval * (float)Math.Floor((currentTickValue + majorTickInterval / 2) / majorTickInterval);
                     string text = currentTickValue.ToString();
 
                     SizeF textSize = g.MeasureString(text, NumberFont);

@@ -75,14 +75,9 @@ namespace Pelvenex.Controls.Graph
 		public bool FillSymbol { get; set; } = false;
 
 		/// <summary>
-		/// Hides the backing field in the debugger so only LegendBounds is shown.
-		/// </summary>
-		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private Rectangle m_legendBounds = new Rectangle();
-		/// <summary>
 		/// Bounds of the <see cref="Series"/> legend.
 		/// </summary>
-		public Rectangle LegendBounds { get => m_legendBounds; set => m_legendBounds = value; }
+		public Rectangle LegendBounds { get; set; } = new Rectangle();
 
 		/// <summary>
 		/// X axis minumum limit for the <see cref="Series"/>.
@@ -423,7 +418,6 @@ namespace Pelvenex.Controls.Graph
 			// linelength / 2, and the name starts at linelength, vertically centred. With
 			// linelength 40: the line runs 5..30, the symbol is at 20 and the text starts at 40.
 			// All of this is clipped to LegendBounds, so a name wider than the bounds is cut off.
-			Brush aBrush = symbolBrush;
 
 			// clip to legend bounds
 			g.SetClip(LegendBounds);
@@ -436,7 +430,7 @@ namespace Pelvenex.Controls.Graph
 				DrawSymbol(g, symbolPen, symbolBrush, new PointF(LegendBounds.X + linelength / 2, LegendBounds.Y + LegendBounds.Height / 2));
 
 			// draw name of the series
-			g.DrawString(Name, font, aBrush, LegendBounds.X + linelength, LegendBounds.Y + LegendBounds.Height / 2 - font.Height / 2);
+			g.DrawString(Name, font, symbolBrush, LegendBounds.X + linelength, LegendBounds.Y + LegendBounds.Height / 2 - font.Height / 2);
 
 			g.ResetClip();
 		}
