@@ -39,16 +39,14 @@ namespace Pelvenex.Robotic.Huyndai
             // Code 1 precedes both pose kinds; the type letter at the end of the string tells them
             // apart.
             WriteValue(1);
-            string tmp = Utils.MakePoseString(X, Y, Z, rx, ry, rz, 'R');
-            WriteString(tmp);
+            WriteString(Utils.MakePoseString(X, Y, Z, rx, ry, rz, 'R'));
         }
 
         //задать положение осевого схвата X Z Z([град], [град]) rx ry rz
         public void WritePoseA(float q1, float q2, float q3, float q4, float q5, float q6)
         {
             WriteValue(1);
-            string tmp = Utils.MakePoseString(q1, q2, q3, q4, q5, q6, 'A');
-            WriteString(tmp);
+            WriteString(Utils.MakePoseString(q1, q2, q3, q4, q5, q6, 'A'));
         }
 
         //выход из программы 
@@ -117,10 +115,8 @@ namespace Pelvenex.Robotic.Huyndai
             WriteValue(8);
             Port.ReadLine();
             WriteValue(idx);
-            string res;
             // Returns the raw pose text, which can be passed to Utils.ParsePose.
-            res = Port.ReadLine();
-            return res;
+            return Port.ReadLine();
         }
 
         //задание позиции, номер PL[idx].

@@ -58,18 +58,18 @@ namespace Pelvenex.Robotic.Huyndai
         private void Dispatch()
         {
             var s = sb.ToString();
-            var temp = s.Split('\n');
+            var lines = s.Split('\n');
             bool foundValidPose = true;
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < lines.Length; i++)
             {
-                var pose = Utils.ParsePose(temp[i]);
+                var pose = Utils.ParsePose(lines[i]);
                 // Holds only the result of the last piece after the loop, which decides whether to
                 // keep the tail.
                 foundValidPose = pose[3, 3] != 0;
                 if (foundValidPose)
                 {
                     var data = new Hi5PoseReceivedEventArgs();
-                    data.RawData = temp[i];
+                    data.RawData = lines[i];
                     data.Pose = pose;
                     // Each complete valid line raises one event, in the order received.
                     if (PoseReceivedEvent != null)
@@ -81,7 +81,7 @@ namespace Pelvenex.Robotic.Huyndai
 
             sb.Clear();
             if (!foundValidPose)  
-                sb.Append(temp[temp.Length - 1]); // оставляем строку не успевшую выплюнуться целиком, за ней может пойти следующая
+                sb.Append(lines[lines.Length - 1]); // оставляем строку не успевшую выплюнуться целиком, за ней может пойти следующая
         }
 
         private void _assertPort()
